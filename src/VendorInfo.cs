@@ -42,13 +42,19 @@ namespace QuavoLor
                         try
                         {
                             image.BeginInit();
+                            image.CacheOption = BitmapCacheOption.OnLoad;
                             image.StreamSource = s;
                             image.EndInit();
 
-                            // Reads the same stream the WPF decoder just consumed, so it depends
-                            // on the stream still being positioned where Bitmap can decode it;
-                            // keep this inside the using block.
-                            Image legacyImage = Bitmap.FromStream(s);
+                            // The WPF decoder has read the whole stream; rewind it for Bitmap and
+                            // copy the result so the image does not need the stream after the
+                            // using block disposes it.
+                            s.Position = 0;
+                            Image legacyImage;
+                            using (Image streamImage = Bitmap.FromStream(s))
+                            {
+                                legacyImage = new Bitmap(streamImage);
+                            }
 
                             // Key is the second dot-separated part of the resource name,
                             // lower-cased, so a resource named "X.Splash.png" is stored as
@@ -118,7 +124,7 @@ namespace QuavoLor
 
         /// <summary>
         /// With a text-id, the result is the resource string named with the K_ prefix, e.g. text-id
-        /// "About" looks up "K_About"; that lookup can yield null for a missing name.
+        /// "About" looks up "K_About"; a missing name keeps the given value.
         /// </summary>
         private string GetValueFromResourceFile(XElement element, string value)
         {
@@ -127,7 +133,7 @@ namespace QuavoLor
                 if (element.Attribute("text-id") != null)
                 {
                     string resxString = CODEC_PREFIX + element.Attribute("text-id").Value;
-                    value = Properties.QuavoLorRes.ResourceManager.GetString(resxString);
+                    value = Properties.QuavoLorRes.ResourceManager.GetString(resxString) ?? value;
 
                     return value;
                 }
