@@ -14,7 +14,7 @@ namespace QuavoLor
 {
     public class VendorInfo
     {
-        const string CODEC_PREFIX = "K_";
+        const string RESX_PREFIX = "K_";
         private Dictionary<String, String>          _VendorText     = new Dictionary<string, string>();
         private Dictionary<String, BitmapSource>    _vendorGraphics = new Dictionary<string, BitmapSource>();
         private Dictionary<String, Image>           _VendorGraphicsLegacy = new Dictionary<string, Image>();
@@ -132,7 +132,7 @@ namespace QuavoLor
             {
                 if (element.Attribute("text-id") != null)
                 {
-                    string resxString = CODEC_PREFIX + element.Attribute("text-id").Value;
+                    string resxString = RESX_PREFIX + element.Attribute("text-id").Value;
                     value = Properties.QuavoLorRes.ResourceManager.GetString(resxString) ?? value;
 
                     return value;
