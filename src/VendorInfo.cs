@@ -87,7 +87,7 @@ namespace QuavoLor
                     }
                     // Takes every direct child of the vendor-information root; each child needs a
                     // key attribute or the Add below fails on null.
-                    XmlNodeList rootnodes = (XmlNodeList)xDoc.SelectNodes("child::vendor-information/child::*");
+                    XmlNodeList rootnodes = xDoc.SelectNodes("child::vendor-information/child::*");
 
                     foreach (XmlNode n in rootnodes)
                     {
